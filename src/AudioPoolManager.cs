@@ -22,7 +22,7 @@ public class AudioPoolManager : SingletonMonoBehaviour<AudioPoolManager> {
 
     [SerializeField]
     private int                     m_PreLoatCount = 16;
-    private List<AudioSource>       m_AudiosSourceStack = null;
+    private List<AudioSource>       m_AudioSourcePool = null;
     private List<AudioPoolClipTimed>m_TimedAudio = null;
     
 
@@ -32,7 +32,7 @@ public class AudioPoolManager : SingletonMonoBehaviour<AudioPoolManager> {
          m_Transform = transform;
 
         m_Listener = transform.GetComponentInChildren<AudioListener>();
-        m_AudiosSourceStack = new List<AudioSource>();
+        m_AudioSourcePool = new List<AudioSource>();
 
         AudioSource     lAudioSource = null;
         GameObject      lAudioSourceObject = null;
@@ -47,7 +47,7 @@ public class AudioPoolManager : SingletonMonoBehaviour<AudioPoolManager> {
             // Sources are children of the manager, so moving the manager to the tracked position
             // carries them all.
             Generic.ObjectAttach(lAudioSourceObject.transform, m_Transform);
-            m_AudiosSourceStack.Add(lAudioSource);
+            m_AudioSourcePool.Add(lAudioSource);
         }
 
         // Created inactive, far from the scene.
@@ -92,9 +92,9 @@ public class AudioPoolManager : SingletonMonoBehaviour<AudioPoolManager> {
         if(lAudioSource == null) {
             // Takes the first source not playing; if all are busy nothing plays and null is
             // returned.
-            for(int i = 0; i < m_AudiosSourceStack.Count; i++) {
-                if(m_AudiosSourceStack[i].isPlaying == false) {
-                    lAudioSource = m_AudiosSourceStack[i];
+            for(int i = 0; i < m_AudioSourcePool.Count; i++) {
+                if(m_AudioSourcePool[i].isPlaying == false) {
+                    lAudioSource = m_AudioSourcePool[i];
                     break;
                 }
             }
