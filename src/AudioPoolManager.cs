@@ -88,7 +88,7 @@ public class AudioPoolManager : SingletonMonoBehaviour<AudioPoolManager> {
     }
 
     public AudioSource PlayClip(AudioClip lClip, float lVolume, float lPitch, bool lLoop, AudioSource lAudioSource) {
-        // Find an Stoped AudioSource if not assign
+        // Find a stopped AudioSource if none is given
         if(lAudioSource == null) {
             // Takes the first source not playing; if all are busy nothing plays and null is
             // returned.
